@@ -138,7 +138,7 @@ namespace GamingControlCenter
                 {
                     dataItem = dataObj[i];
                     dataItem = dataItem.GetProperty(Capacity);
-                    memInfoOut[i].size = ulong.Parse(dataItem.ToString()) >> 30;
+                    memInfoOut[i].size = ulong.Parse(dataItem.ToString()) >> 20;
                 }
                 else
                 {
