@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using LibreHardwareMonitor.Hardware;
 
 namespace GamingControlCenter
 {
@@ -155,9 +156,34 @@ namespace GamingControlCenter
             return (0);
         }
 
+        /// <summary>
+        /// Updates every hardware node of a LibreHardwareMonitor computer with only the CPU
+        /// enabled, then takes the first CPU temperature sensor that has a value. Without one the
+        /// result stays 0.
+        /// </summary>
         public static int GetCPUTemp(out double temp)
         {
             temp = 0;
+            Computer computer = new Computer { IsCpuEnabled = true };
+            computer.Open();
+            computer.Accept(new UpdateVisitor());
+            foreach (IHardware hardware in computer.Hardware)
+            {
+                if (hardware.HardwareType != HardwareType.Cpu)
+                {
+                    continue;
+                }
+                foreach (ISensor sensor in hardware.Sensors)
+                {
+                    if (sensor.SensorType == SensorType.Temperature && sensor.Value.HasValue)
+                    {
+                        temp = sensor.Value.Value;
+                        break;
+                    }
+                }
+                break;
+            }
+            computer.Close();
             return 0;
         }
 
