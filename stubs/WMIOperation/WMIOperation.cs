@@ -25,7 +25,9 @@ namespace BLD.WMIOperation
     public enum WMISystemPerMode
     {
         QuietMode,
-        PerformanceMode
+        PerformanceMode,
+        FastestMode,
+        CustomMode
     }
 
     public enum WMIGPUMode
