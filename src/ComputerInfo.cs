@@ -38,7 +38,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
 
             JsonElement dataObj = jsonRoot.GetProperty("data");
@@ -100,7 +100,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             int jsonCount;
             JsonElement dataObj;
@@ -165,7 +165,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             int jsonCount;
             JsonElement dataObj;
@@ -229,7 +229,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             int jsonCount;
             JsonElement dataObj;
@@ -284,7 +284,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             int jsonCount;
             JsonElement dataObj;
@@ -338,7 +338,7 @@ namespace GamingControlCenter
             string Values = "";
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             JsonElement dataObj = jsonRoot.GetProperty("data");
 
@@ -366,7 +366,7 @@ namespace GamingControlCenter
 
             wmiQuery.GetValueByKey(ClassName, Keys, out Values);
 
-            JsonDocument jsonDoc = JsonDocument.Parse(Values);
+            using JsonDocument jsonDoc = JsonDocument.Parse(Values);
             JsonElement jsonRoot = jsonDoc.RootElement;
             int jsonCount;
             JsonElement dataObj;

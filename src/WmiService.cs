@@ -36,7 +36,8 @@ namespace GamingControlCenter
                 // string and the return value is still 0.
                 if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 {
-                    ManagementObjectCollection wmiobjs = new ManagementObjectSearcher(new ObjectQuery(commandStr)).Get();
+                    using ManagementObjectSearcher searcher = new ManagementObjectSearcher(new ObjectQuery(commandStr));
+                    using ManagementObjectCollection wmiobjs = searcher.Get();
                     jsonWriter.WriteStartObject();
 
                     jsonWriter.WriteNumber("count", wmiobjs.Count);
@@ -66,6 +67,7 @@ namespace GamingControlCenter
                             }
                         }
                         jsonWriter.WriteEndObject();
+                        item.Dispose();
                     }
                     jsonWriter.WriteEndArray();
                     jsonWriter.WriteEndObject();

@@ -155,7 +155,7 @@ public partial class ColorPickerDialog : Window
 
             try
             {
-                var num = byte.Parse(textBox.Text);
+                var num = int.Parse(textBox.Text);
                 if (num > 255)
                 {
                     textBox.Text = "255";
@@ -166,13 +166,13 @@ public partial class ColorPickerDialog : Window
                 switch (textBox.Tag as string)
                 {
                     case "R":
-                        setColor(num, pickGreen, pickBlue);
+                        setColor((byte)num, pickGreen, pickBlue);
                         break;
                     case "G":
-                        setColor(pickRed, num, pickBlue);
+                        setColor(pickRed, (byte)num, pickBlue);
                         break;
                     case "B":
-                        setColor(pickRed, pickGreen, num);
+                        setColor(pickRed, pickGreen, (byte)num);
                         break;
                 }
             }
