@@ -41,6 +41,9 @@ namespace GamingControlCenter
         /// </summary>
         private static bool init = false;
 
+        // Opened once, on the first temperature read, and kept for the reads that follow.
+        private static Computer cpu_monitor;
+
         public static bool GetInit()
         {
             return init;
@@ -158,16 +161,19 @@ namespace GamingControlCenter
 
         /// <summary>
         /// Updates every hardware node of a LibreHardwareMonitor computer with only the CPU
-        /// enabled, then takes the first CPU temperature sensor that has a value. Without one the
-        /// result stays 0.
+        /// enabled, opened on the first call, then takes the first CPU temperature sensor that has
+        /// a value. Without one the result stays 0.
         /// </summary>
         public static int GetCPUTemp(out double temp)
         {
             temp = 0;
-            Computer computer = new Computer { IsCpuEnabled = true };
-            computer.Open();
-            computer.Accept(new UpdateVisitor());
-            foreach (IHardware hardware in computer.Hardware)
+            if (cpu_monitor == null)
+            {
+                cpu_monitor = new Computer { IsCpuEnabled = true };
+                cpu_monitor.Open();
+            }
+            cpu_monitor.Accept(new UpdateVisitor());
+            foreach (IHardware hardware in cpu_monitor.Hardware)
             {
                 if (hardware.HardwareType != HardwareType.Cpu)
                 {
@@ -183,7 +189,6 @@ namespace GamingControlCenter
                 }
                 break;
             }
-            computer.Close();
             return 0;
         }
 

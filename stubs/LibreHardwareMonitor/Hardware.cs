@@ -68,11 +68,6 @@ namespace LibreHardwareMonitor.Hardware
             }
         }
 
-        public void Close()
-        {
-            Hardware.Clear();
-        }
-
         public void Accept(IVisitor visitor)
         {
             visitor.VisitComputer(this);
