@@ -290,8 +290,8 @@ namespace GamingControlCenter
             JsonElement dataObj;
             NET_INTERNAL_INFO[] netInfoOut;
 
-            JsonElement GpuCount = jsonRoot.GetProperty("count");
-            jsonCount = int.Parse(GpuCount.ToString());
+            JsonElement NetCount = jsonRoot.GetProperty("count");
+            jsonCount = int.Parse(NetCount.ToString());
 
             dataObj = jsonRoot.GetProperty("data");
 
@@ -483,14 +483,14 @@ namespace GamingControlCenter
             Console.WriteLine(TPLocksetresult2);
             Console.WriteLine("=======================\n");
             Console.ReadLine();
-            var Ambiguousetresult = WMIMethodServices.SetValue(WMIMethodName.Ambientlight, WMIResultState.ON);
+            var Ambientsetresult = WMIMethodServices.SetValue(WMIMethodName.Ambientlight, WMIResultState.ON);
             Console.WriteLine("=SET Ambientlight ON");
-            Console.WriteLine(Ambiguousetresult);
+            Console.WriteLine(Ambientsetresult);
             Console.WriteLine("=======================\n");
             Console.ReadLine();
-            var Ambiguousetresult2 = WMIMethodServices.SetValue(WMIMethodName.Ambientlight, WMIResultState.OFF);
+            var Ambientsetresult2 = WMIMethodServices.SetValue(WMIMethodName.Ambientlight, WMIResultState.OFF);
             Console.WriteLine("=SET Ambientlight OFF");
-            Console.WriteLine(Ambiguousetresult2);
+            Console.WriteLine(Ambientsetresult2);
             Console.WriteLine("=======================\n");
             Console.ReadLine();
             var RGBkeyboardModesetresult = WMIMethodServices.SetValue(WMIMethodName.RGBKeyboardMode, WMIRGBKeyboardMode.Mode_RGBAutoCyclic);
@@ -515,9 +515,9 @@ namespace GamingControlCenter
             }
         }
 
-        private static void wMIEventArrived(WMIEventType wMIEventType, WMIEventName wMIEventName, object eVENTvalue)
+        private static void wMIEventArrived(WMIEventType wMIEventType, WMIEventName wMIEventName, object eventValue)
         {
-            Console.WriteLine("WMIEventType: " + wMIEventType.ToString() + " wMIEventName: " + wMIEventName.ToString() + " eVENTvalue: " + eVENTvalue?.ToString());
+            Console.WriteLine("WMIEventType: " + wMIEventType.ToString() + " wMIEventName: " + wMIEventName.ToString() + " eVENTvalue: " + eventValue?.ToString());
         }
     }
 }
