@@ -216,10 +216,10 @@ namespace GamingControlCenter
         }
 
         /// <summary>
-        /// Despite its name, returns the total of all module sizes as text. For modules of 8192 and
-        /// 16384 it gives "24576". With no modules it gives "0".
+        /// Returns the total of all module sizes as text. For modules of 8192 and 16384 it gives
+        /// "24576". With no modules it gives "0".
         /// </summary>
-        public static int GetMemName(out string pcinformations)
+        public static int GetMemSize(out string pcinformations)
         {
             pcinformations = "";
             ulong total = 0;
