@@ -42,7 +42,7 @@ public partial class ColorPickerDialog : Window
             cb.CopyPixels(pixels, bmp.Format.BitsPerPixel / 8, 0);
             setColor(pixels[2], pixels[1], pixels[0]);
         }
-        catch (ArgumentException ex)
+        catch (ArgumentException)
         {
             //ignore.
         }
