@@ -87,11 +87,8 @@ namespace ACPI
 
     public class WMIEventService
     {
-        private Action<WMIEventType, WMIEventName, object> handler;
-
         public bool InitAndStart(Action<WMIEventType, WMIEventName, object> handler)
         {
-            this.handler = handler;
             return true;
         }
     }
